@@ -9,7 +9,7 @@ public class Leaderboards : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Shows 0 when nothing has been saved. The key is shared with HighscorePlayer.
+        // Shows 0 when nothing has been saved. The key is shared with PlayerScore.
         highScore = PlayerPrefs.GetInt(highScoreKey, 0);
         highscoreplaceholder.text = highScore.ToString();
     }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class HighscorePlayer : MonoBehaviour
+public class PlayerScore : MonoBehaviour
 {
     public int score;
     public int highScore;
@@ -16,6 +16,11 @@ public class HighscorePlayer : MonoBehaviour
     void Update()
     {
         
+    }
+
+    public void AddScore(int points)
+    {
+        score += points;
     }
 
     /// <summary>
