@@ -27,6 +27,7 @@ public class BoosssColls : MonoBehaviour
             Destroy(gameObject);
             // Destroy is deferred to the end of the frame, so this message is still sent.
             other.SendMessage("TakeDamage");
+            Spawner.GetComponent<SpawnManager>().remainingAlive--;
         }
 
         if (other.gameObject.CompareTag("Playerbullet"))

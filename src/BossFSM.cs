@@ -52,7 +52,7 @@ public class BossFSM : MonoBehaviour
         // Looked up by tag every frame, so these objects must exist while the boss lives. With no
         // match the result is null and the move states throw.
         waypoint = GameObject.FindGameObjectWithTag("WP");
-        waypointLeft = GameObject.FindGameObjectWithTag("WP_Right");
+        waypointLeft = GameObject.FindGameObjectWithTag("WP_Left");
         waypointRight = GameObject.FindGameObjectWithTag("WP_Right");
         targetPlayer = GameObject.FindGameObjectWithTag("Player");
 
@@ -91,8 +91,10 @@ public class BossFSM : MonoBehaviour
     public virtual void UpdateMoveToScreenState()
     {
         transform.position = Vector2.MoveTowards(transform.position, waypoint.transform.position, moveSpeed * Time.deltaTime);
-        // Switches to IDLE after a single step toward the entry waypoint.
-        currentState = BossStates.IDLE;
+        if (Vector2.Distance(transform.position, waypoint.transform.position) < 0.5f)
+        {
+            currentState = BossStates.IDLE;
+        }
     }
 
     public virtual void UpdateMoveLeftState()

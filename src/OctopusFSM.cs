@@ -82,13 +82,12 @@ public class OctopusFSM : baseFSM
 
     protected void UpdateAttackState()
     {
-        // Uses the shared nextFire gate. Index 0 fires first and pushes nextFire ahead, so only
-        // jfSpawnPoint[0] spawns, at most once every fireRate seconds.
-        for (int i = 0; i < 3; ++i)
+        // One volley every fireRate seconds, one spawn at each spawn point.
+        if (Time.time > nextFire)
         {
-            if (Time.time > nextFire)
+            nextFire = Time.time + fireRate;
+            for (int i = 0; i < 3; ++i)
             {
-                nextFire = Time.time + fireRate;
                 //for Runtime Instatiation of Objects
                 Instantiate(jellyfishSpawn, jfSpawnPoint[i].position, Quaternion.identity);
             }

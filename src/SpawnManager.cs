@@ -47,6 +47,9 @@ public class SpawnManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        waveText.text = "Wave " + waveCount;
+        enemyRemainingText.text = "Enemies left: " + remainingAlive;
+
         //if there are no remaining enemies alive after the player has killed all enemies, the game will wait and then continue to the next wave
         if (remainingAlive == 0)
         {
