@@ -11,6 +11,11 @@ public class PlayerHealth : MonoBehaviour
 
     void TakeDamage()
     {
+        // Hits that land in the frame the ship goes have no icon left to take.
+        if (lives <= 0)
+        {
+            return;
+        }
         lives--;
         uiManager.DeductLife(lives);
         if (lives <= 0)
