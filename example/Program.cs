@@ -55,14 +55,15 @@ if (!Engine.quit) Application.Quit();
 
 static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
-// One line for the screen: time, scene, texts, health icons, the ship, music and every collider.
+// One line for the screen: time, scene, texts, health icons, the ship, music, every collider and
+// every explosion.
 static string Status()
 {
     var objects = Engine.objects;
     var ship = GameObject.FindGameObjectWithTag("Player");
     var texts = objects.Select(o => o.GetComponent<Text>()).Where(t => t != null).Select(t => "\"" + t.text + "\"");
     var music = objects.Select(o => o.GetComponent<AudioSource>()).Where(a => a != null).Select(a => a.playing?.name);
-    var bodies = objects.Where(o => o.GetComponent<Collider2D>() != null).Select(o => o.name + " " + o.transform.position);
+    var bodies = objects.Where(o => o.GetComponent<Collider2D>() != null || o.name.StartsWith("Explosion")).Select(o => o.name + " " + o.transform.position);
     return string.Format(CultureInfo.InvariantCulture, "t={0:0.00} {1} | text {2} | icons {3} | ship {4} | music {5} | {6}",
         Time.time, Engine.scene, string.Join(" ", texts), objects.Count(o => o.GetComponent<Image>() != null),
         ship == null ? "none" : ship.transform.position + " score " + ship.GetComponent<PlayerScore>().score,
