@@ -22,7 +22,7 @@ public class BoosssColls : MonoBehaviour
         if (other.gameObject.CompareTag("Player"))
         {
             // Parented under the spawn manager so the explosion outlives this object.
-            Instantiate(explosionPlayer, Spawner.transform);
+            Instantiate(explosionPlayer, other.transform.position, Quaternion.identity, Spawner.transform);
             Debug.Log("Player Hit");
             Destroy(gameObject);
             // Destroy is deferred to the end of the frame, so this message is still sent.

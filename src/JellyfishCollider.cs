@@ -20,7 +20,7 @@ public class JellyfishCollider : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Player"))
         {
-            Instantiate(explosionPlayer, Spawner.transform);
+            Instantiate(explosionPlayer, other.transform.position, Quaternion.identity, Spawner.transform);
             Debug.Log("Player Hit");
             Destroy(gameObject);
             other.SendMessage("TakeDamage");

@@ -20,7 +20,7 @@ public class uvuvwevwe : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Player"))
         {
-            Instantiate(explosionPlayer, Spawner.transform);
+            Instantiate(explosionPlayer, other.transform.position, Quaternion.identity, Spawner.transform);
             Debug.Log("Player Hit");
             Destroy(gameObject);
             // Destroy is deferred to the end of the frame, so this message is still sent.

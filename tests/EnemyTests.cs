@@ -36,6 +36,7 @@ public class EnemyTests
         Assert.Equal(0, spawner.remainingAlive);
         Assert.Equal(2, Play.Icons);
         Assert.Equal(1, Play.Count("Explosion(Clone)"));
+        Assert.Equal(Play.Ship.transform.position, Play.Named("Explosion(Clone)").transform.position);
     }
 
     [Fact]
@@ -115,6 +116,7 @@ public class EnemyTests
         Assert.True(touching == null);
         Assert.Equal(0, spawner.remainingAlive);
         Assert.Equal(2, Play.Icons);
+        Assert.Equal(Play.Ship.transform.position, Play.Named("Explosion(Clone)").transform.position);
     }
 
     [Fact]
@@ -131,6 +133,7 @@ public class EnemyTests
         Assert.Equal(1, Play.Ship.GetComponent<PlayerScore>().score);
         Assert.Equal(2, Play.Icons);
         Assert.Equal(1, Play.Count("Explosion(Clone)"));
+        Assert.Equal(Play.Ship.transform.position, Play.Named("Explosion(Clone)").transform.position);
     }
 
     [Fact]

@@ -34,9 +34,9 @@ namespace UnityEngine
             return copy;
         }
 
-        public static GameObject Instantiate(GameObject original, Transform parent)
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation, Transform parent)
         {
-            var copy = Instantiate(original, original.transform.position, original.transform.rotation);
+            var copy = Instantiate(original, position, rotation);
             copy.transform.SetParent(parent);
             return copy;
         }
