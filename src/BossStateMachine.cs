@@ -59,7 +59,7 @@ public class BossStateMachine : MonoBehaviour
 
     void Move()
     {
-        transform.position = Vector2.LerpUnclamped(transform.position, waypoint.transform.position, moveSpeed * Time.deltaTime);
+        transform.position = Vector2.Lerp(transform.position, waypoint.transform.position, moveSpeed * Time.deltaTime);
     }
 
     void Attack()

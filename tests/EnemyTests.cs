@@ -158,5 +158,8 @@ public class EnemyTests
         Assert.Equal(0, Play.Count("Bullet(Clone)"));
         Play.Run(1 / 60f);
         Assert.Equal(1, Play.Count("Bullet(Clone)"));
+        // A minute at 10 frames a second: the lerp step passes the whole gap, and the boss stays on.
+        for (int i = 0; i < 600; i++) Engine.Step(0.1f);
+        Assert.True(Vector2.Distance(boss.transform.position, waypoint.transform.position) < 2);
     }
 }

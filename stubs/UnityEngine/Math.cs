@@ -26,7 +26,7 @@ namespace UnityEngine
         public static Vector2 MoveTowards(Vector2 current, Vector2 target, float maxDistanceDelta) =>
             Vector3.MoveTowards(current, target, maxDistanceDelta);
 
-        public static Vector2 LerpUnclamped(Vector2 a, Vector2 b, float t) => a + (b - a) * t;
+        public static Vector2 Lerp(Vector2 a, Vector2 b, float t) => a + (b - a) * Math.Clamp(t, 0, 1);
     }
 
     public struct Vector3
