@@ -35,7 +35,7 @@ public class BoosssColls : MonoBehaviour
             Debug.Log("Player bullet Hit");
             Playah.GetComponent<PlayerScore>().AddScore(10);
             GetComponent<BossFSM>().currentlife--;
-            if (GetComponent<BossFSM>().currentlife <= 0)
+            if (GetComponent<BossFSM>().currentlife == 0)
             {
                 // Only the killing hit lowers remainingAlive, so one boss counts once.
                 Spawner.GetComponent<SpawnManager>().remainingAlive--;

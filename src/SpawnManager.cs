@@ -85,6 +85,7 @@ public class SpawnManager : MonoBehaviour
                         _AudioSource.Play();
 
                     }
+                    spawnTime = 0;
                     SpawnBoss();
                     bossWaveNum = bossWaveNum + 5;
                 }

@@ -48,7 +48,7 @@ public class WaveTests
         Play.Run(3.1f);
         Assert.Equal("Boss track", spawner._AudioSource.playing.name);
         spawner.remainingAlive = 0;
-        Play.Run(1 / 60f);
+        Play.Run(3.1f);
         Assert.Equal("Normal track", spawner._AudioSource.playing.name);
     }
 
