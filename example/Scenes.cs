@@ -65,7 +65,7 @@ public static class Scenes
 
         var bossShot = Prefab("Boss shot", 0.3f);
         bossShot.AddComponent<ProjectileScript>();
-        bossShot.AddComponent<uvuvwevwe>().explosionPlayer = explosion;
+        bossShot.AddComponent<EnemyShotCollider>().explosionPlayer = explosion;
         bossShot.AddComponent<Lifetime>().lifeDuration = 3;
         var boss = Prefab("Boss", 1);
         var bossFSM = boss.AddComponent<BossFSM>();
@@ -77,7 +77,7 @@ public static class Scenes
 
         var bullet = Prefab("Bullet", 0.3f);
         bullet.AddComponent<BulletMovement>();
-        bullet.AddComponent<uvuvwevwe>().explosionPlayer = explosion;
+        bullet.AddComponent<EnemyShotCollider>().explosionPlayer = explosion;
         bullet.AddComponent<Lifetime>().lifeDuration = 4;
         var waypointBoss = Prefab("Waypoint boss");
         var bossMachine = Child(waypointBoss, "Boss", 0, 0).gameObject;

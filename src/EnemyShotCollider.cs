@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Either contact destroys this object. A player bullet adds 1 to the score.
 /// </summary>
-public class uvuvwevwe : MonoBehaviour
+public class EnemyShotCollider : MonoBehaviour
 {
     public GameObject Spawner;
     public GameObject Playah;
