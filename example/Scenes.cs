@@ -73,7 +73,7 @@ public static class Scenes
         bossFSM.moveSpeed = 3;
         bossFSM.idleTime = 2;
         bossFSM.fireRate = 1;
-        boss.AddComponent<BoosssColls>().explosionPlayer = explosion;
+        boss.AddComponent<BossCollider>().explosionPlayer = explosion;
 
         var bullet = Prefab("Bullet", 0.3f);
         bullet.AddComponent<BulletMovement>();

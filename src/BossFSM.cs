@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Boss that enters, idles for idleTime, then sweeps between two waypoints while shooting. Each
-/// bullet hit in BoosssColls lowers currentlife by one.
+/// bullet hit in BossCollider lowers currentlife by one.
 /// </summary>
 public class BossFSM : MonoBehaviour
 {

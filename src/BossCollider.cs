@@ -4,7 +4,7 @@ using UnityEngine;
 /// Boss collision. Touching the player destroys the boss and damages the player. Each player bullet
 /// scores 10 and removes one BossFSM life.
 /// </summary>
-public class BoosssColls : MonoBehaviour
+public class BossCollider : MonoBehaviour
 {
     public GameObject Spawner;
     public GameObject Playah;
