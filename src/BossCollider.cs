@@ -7,14 +7,14 @@ using UnityEngine;
 public class BossCollider : MonoBehaviour
 {
     public GameObject Spawner;
-    public GameObject Playah;
+    public GameObject Player;
     public GameObject explosionPlayer;
 
     // Start is called before the first frame update
     void Start()
     {
         Spawner = GameObject.FindGameObjectWithTag("Spawnmanager");
-        Playah = GameObject.FindGameObjectWithTag("Player");
+        Player = GameObject.FindGameObjectWithTag("Player");
     }
 
     void OnTriggerEnter2D(Collider2D other)
@@ -33,7 +33,7 @@ public class BossCollider : MonoBehaviour
         if (other.gameObject.CompareTag("Playerbullet"))
         {
             Debug.Log("Player bullet Hit");
-            Playah.GetComponent<PlayerScore>().AddScore(10);
+            Player.GetComponent<PlayerScore>().AddScore(10);
             GetComponent<BossFSM>().currentlife--;
             if (GetComponent<BossFSM>().currentlife == 0)
             {

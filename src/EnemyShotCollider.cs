@@ -6,14 +6,14 @@ using UnityEngine;
 public class EnemyShotCollider : MonoBehaviour
 {
     public GameObject Spawner;
-    public GameObject Playah;
+    public GameObject Player;
     public GameObject explosionPlayer;
 
     // Start is called before the first frame update
     void Start()
     {
         Spawner = GameObject.FindGameObjectWithTag("Spawnmanager");
-        Playah = GameObject.FindGameObjectWithTag("Player");
+        Player = GameObject.FindGameObjectWithTag("Player");
     }
 
     void OnTriggerEnter2D(Collider2D other)
@@ -30,7 +30,7 @@ public class EnemyShotCollider : MonoBehaviour
         if (other.gameObject.CompareTag("Playerbullet"))
         {
             Debug.Log("Player bullet Hit");
-            Playah.GetComponent<PlayerScore>().AddScore(1);
+            Player.GetComponent<PlayerScore>().AddScore(1);
             Destroy(gameObject);
         }
     }

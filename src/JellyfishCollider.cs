@@ -7,13 +7,13 @@ using UnityEngine;
 public class JellyfishCollider : MonoBehaviour
 {
     public GameObject Spawner;
-    public GameObject Playah;
+    public GameObject Player;
     public GameObject explosionPlayer;    
     // Start is called before the first frame update
     void Start()
     {
         Spawner = GameObject.FindGameObjectWithTag("Spawnmanager");
-        Playah = GameObject.FindGameObjectWithTag("Player");
+        Player = GameObject.FindGameObjectWithTag("Player");
     }
 
     void OnTriggerEnter2D(Collider2D other)
@@ -31,7 +31,7 @@ public class JellyfishCollider : MonoBehaviour
         {
             Debug.Log("Player bullet Hit");
             Spawner.GetComponent<SpawnManager>().remainingAlive--;
-            Playah.GetComponent<PlayerScore>().AddScore(10);
+            Player.GetComponent<PlayerScore>().AddScore(10);
             Destroy(gameObject);
             // The bullet is removed too, so it cannot hit a second enemy.
             Destroy(other.gameObject);

@@ -6,12 +6,12 @@ using UnityEngine;
 public class LittleOctopusCollider : MonoBehaviour
 {
     public GameObject Spawner;
-    public GameObject Playah;
+    public GameObject Player;
     // Start is called before the first frame update
     void Start()
     {
         Spawner = GameObject.FindGameObjectWithTag("Spawnmanager");
-        Playah = GameObject.FindGameObjectWithTag("Player");
+        Player = GameObject.FindGameObjectWithTag("Player");
     }
 
     void OnTriggerEnter2D(Collider2D other)
@@ -29,7 +29,7 @@ public class LittleOctopusCollider : MonoBehaviour
             Destroy(gameObject);
             // The bullet is removed too, so it cannot hit a second enemy.
             Destroy(other.gameObject);
-            Playah.GetComponent<PlayerScore>().AddScore(3);
+            Player.GetComponent<PlayerScore>().AddScore(3);
         }
     }
 }
