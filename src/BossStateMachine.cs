@@ -71,7 +71,7 @@ public class BossStateMachine : MonoBehaviour
 
     void Shoot()
     {
-        GameObject projectile = Instantiate(bullet, transform.position, Quaternion.identity);
+        Instantiate(bullet, transform.position, Quaternion.identity);
 
     }
 }

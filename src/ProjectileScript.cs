@@ -3,7 +3,6 @@ using UnityEngine;
 public class ProjectileScript : MonoBehaviour
 {
     Transform target;
-    Transform target2;
     Vector3 Direction;
     Vector3 NormalizedDirection;
     // Start is called before the first frame update
@@ -11,12 +10,10 @@ public class ProjectileScript : MonoBehaviour
     {
         // Requires a BossFSM parent, which BossFSM.ShootProjectile sets. The player is read once.
         target = GetComponentInParent<BossFSM>().targetPlayer.transform;
-        target2 = target;
-        Quaternion desiredRotation = Quaternion.LookRotation(transform.position - target.transform.position);
        
         // Direction is fixed at spawn, so the shot flies straight toward where the player was, at
         // 8 units per second.
-        Direction = target2.position - transform.position;
+        Direction = target.position - transform.position;
         NormalizedDirection = Direction.normalized;
     }
 
